@@ -58,10 +58,10 @@ namespace ClientValidationTool
 
         private void GetErrorsFile()
         {
-            // CodeBase is a file URI. Stripping "file:\" leaves the folder of the executable, and
-            // the errors file is chosen by the current language.
-            string location = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-            location = location.Replace(@"file:\", "") + (CurrentLanguage == englishLanguage ? @"\validationErrors.csv" : @"\validationErrors_ar.csv");
+            // The errors file lies in the folder of the executable and is chosen by the current
+            // language.
+            string location = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+            location = Path.Combine(location, CurrentLanguage == englishLanguage ? "validationErrors.csv" : "validationErrors_ar.csv");
             if (!File.Exists(location))
             {
                 if (CurrentLanguage == englishLanguage)
@@ -160,6 +160,8 @@ namespace ClientValidationTool
                 }
                 #endregion
 
+                //f.Name -> SIF_1102219_DOXB_20150114_0848.csv
+                fileName = f.Name.Replace(f.Extension, "");
                 List<List<string>> lstRows;
                 #region Empty File
                 try
@@ -182,8 +184,6 @@ namespace ClientValidationTool
                     throw ex;
                 }
                 #endregion
-                //f.Name -> SIF_1102219_DOXB_20150114_0848.csv
-                fileName = f.Name.Replace(f.Extension, "");
                 // The name without its extension must split on '_' into exactly five parts:
                 // prefix, sequence, bank, date and time.
                 string[] temp = fileName.Split('_');
@@ -1330,14 +1330,13 @@ namespace ClientValidationTool
         }
 
         /// <summary>
-        /// Doubles each quote and ends each field with "-". Fields are not wrapped in quotes, so
-        /// the "-" is the only thing that separates them on a line.
+        /// Doubles each quote, wraps the field in quotes and ends it with a comma.
         /// </summary>
         static string AppendString(StringBuilder strErrorFile, string item)
         {
             var safeValue = item ?? "";
             safeValue = safeValue.Replace("\"", "\"\"");
-            strErrorFile.Append(safeValue).Append("-");
+            strErrorFile.Append("\"").Append(safeValue).Append("\",");
             return safeValue;
         }
 
@@ -1495,9 +1494,8 @@ namespace ClientValidationTool
         #endregion
 
         /// <summary>
-        /// Blank text fails. Text that contains quotes fails when it has exactly one quote or an
-        /// even number of them, so only an odd count of three or more passes. Example: a"b fails,
-        /// "ab" fails, a"b"c" passes.
+        /// Blank text fails. Text that contains quotes fails when its quotes are unbalanced: exactly
+        /// one quote or an odd number of them. Example: a"b fails, "ab" passes, a"b"c" fails.
         /// </summary>
         private bool ValidateStringContent(string content)
         {
@@ -1506,7 +1504,7 @@ namespace ClientValidationTool
             {
                 if (content.IndexOf("\"") == content.LastIndexOf("\"")) return false;
                 int count = content.ToCharArray().Count(s => s == '"');
-                if (count % 2 == 0)
+                if (count % 2 != 0)
                     return false;
             }
             return true;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -78,11 +79,13 @@ namespace ClientValidationTool.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers the file dialog with the path.
+        /// Runs the action while a timer answers the file dialog with the path. The dialog opens in
+        /// the path's folder, as Mono's would otherwise open in its last folder, which may be gone.
         /// </summary>
         public void AnswerFileDialog(string dialogField, string path, Action action)
         {
             FileDialog dialog = Get<FileDialog>(dialogField);
+            dialog.InitialDirectory = Path.GetDirectoryName(path);
             Answering(() =>
             {
                 Form dialogForm = (Form)FileDialogField("form").GetValue(dialog);

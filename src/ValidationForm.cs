@@ -386,6 +386,9 @@ namespace ClientValidationTool
                 if (headerRow.Count != 10)
                 {
                     result.Add(new ErrorResult(ErrorSource.Header, "", (int)SIFErrors.HeaderRecordMismatch, GetError((int)SIFErrors.HeaderRecordMismatch) + headerRow.Count));
+                    // Missing fields are read as blank, so the checks below report them and the
+                    // records are still checked.
+                    while (headerRow.Count < 10) headerRow.Add("");
                 }
                 #endregion
                 string headerFileSequenceNumber = headerRow[0].Trim();
@@ -1414,7 +1417,8 @@ namespace ClientValidationTool
             #endregion
 
             // The errors file is reloaded so that GetError returns text in the new language before
-            // the grid rows are rewritten.
+            // the grid rows are rewritten. The previous texts are kept to find each row's detail.
+            List<List<string>> previousErrors = _errorsCoulmentList;
             GetErrorsFile();
 
             #region change language for Text that retrun from db inside result set(Errors)
@@ -1430,10 +1434,12 @@ namespace ClientValidationTool
                         errorMsg = string.Format(errorMsg, invalidDelimiter, ",");
 
                     string erroCode = gdvErrors.Rows[i].Cells[3].Value.ToString();
-                    // The text after the last space is taken to be the detail appended after
-                    // GetError's trailing space and is kept unchanged. Only the description in
-                    // front of it is replaced with the new language.
-                    string indexNmber = erroCode.Substring(erroCode.LastIndexOf(" ") + 1);
+                    // The detail appended after the previous description and GetError's trailing
+                    // space is kept unchanged. Only the description in front of it is replaced
+                    // with the new language. A formatted InvalidDelimiter text, shorter than its
+                    // description, has no detail.
+                    int detailStart = previousErrors.Find(err => err[0].Equals(sourceIdValue))[1].Length + 1;
+                    string indexNmber = erroCode.Length > detailStart ? erroCode.Substring(detailStart) : "";
                     gdvErrors.Rows[i].Cells[3].Value = errorMsg + indexNmber;
 
                     string sourceId = gdvErrors.Rows[i].Cells[4].Value.ToString();

@@ -102,13 +102,18 @@ namespace ClientValidationTool.Tests
             AssertListed(sif.Write(), code, "Header");
         }
 
+        /// <summary>
+        /// The header is one field, so the nine missing fields are reported blank and the records
+        /// are still summed.
+        /// </summary>
         [Test]
         public void HeaderWithAnotherDelimiterNamesIt()
         {
             SifFile sif = new SifFile();
             sif.Header = new[] { string.Join(";", sif.Header) };
             driver.Validate(sif.Write());
-            Assert.AreEqual(new[] { (int)SIFErrors.HeaderRecordMismatch, (int)SIFErrors.InvalidDelimiter, (int)SIFErrors.SifNumberSize }, driver.ListedCodes);
+            SIFErrors[] codes = { SIFErrors.HeaderRecordMismatch, SIFErrors.InvalidDelimiter, SIFErrors.SifNumberSize, SIFErrors.HeaderCreationDate, SIFErrors.HeaderCreationTime, SIFErrors.HeaderPayerMutual, SIFErrors.HeaderPayerBankNameFormat, SIFErrors.HeaderPayerIBAN, SIFErrors.HeaderPaymentMonth, SIFErrors.HeaderTotalAmount, SIFErrors.HeaderRecordCount, SIFErrors.HeaderSumOfRows };
+            Assert.AreEqual(codes.Select(c => (int)c), driver.ListedCodes);
             Assert.AreEqual("The header uses ';' as the delimiter instead of ',' ", driver.Listed[1].ErrorDescription);
         }
 

@@ -186,10 +186,10 @@ namespace ClientValidationTool
                 #endregion
                 // The name without its extension must split on '_' into exactly five parts:
                 // prefix, sequence, bank, date and time.
-                string[] temp = fileName.Split('_');
+                string[] fileNameParts = fileName.Split('_');
                 #region If The File Name Is Not In Correct Format
 
-                if (temp.Length != 5)
+                if (fileNameParts.Length != 5)
                 {
                     result.Add(new ErrorResult(ErrorSource.File, "", (int)CSVErrors.FileNameFormat, GetError((int)CSVErrors.FileNameFormat) + fileName));
                     // Throwing here ends validation early. The outer catch shows nothing because
@@ -202,11 +202,11 @@ namespace ClientValidationTool
 
                 #region Get File Name Elements
 
-                string fileNamePrifix = temp[0];
-                string fileNamefileSequenceNumber = temp[1];
-                string fileBankShortName = temp[2];
-                string fileNameFileDate = temp[3];
-                string fileNamefileTime = temp[4];
+                string fileNamePrifix = fileNameParts[0];
+                string fileNamefileSequenceNumber = fileNameParts[1];
+                string fileBankShortName = fileNameParts[2];
+                string fileNameFileDate = fileNameParts[3];
+                string fileNamefileTime = fileNameParts[4];
 
                 #endregion
 
@@ -247,7 +247,7 @@ namespace ClientValidationTool
                 #endregion
 
                 #region file name bank not found
-                Agent doeBank = null;
+                Agent fileBank = null;
                 // Bank short names are 3 or 4 characters. A 4-character value is trimmed so a
                 // padded 3-letter name still matches, and the lookup ignores case.
                 if (fileBankShortName.Length == 3 || fileBankShortName.Length == 4)
@@ -255,8 +255,8 @@ namespace ClientValidationTool
                     if (fileBankShortName.Length == 4)
                         fileBankShortName = fileBankShortName.Trim();
 
-                    doeBank = LookupsList.AgentList.Find(a => a.Name.ToUpper() == fileBankShortName.ToUpper());
-                    if (doeBank == null)
+                    fileBank = LookupsList.AgentList.Find(a => a.Name.ToUpper() == fileBankShortName.ToUpper());
+                    if (fileBank == null)
                         result.Add(new ErrorResult(ErrorSource.File, "", (int)CSVErrors.BankName, GetError((int)CSVErrors.BankName) + fileName));
                 }
                 else
@@ -743,7 +743,7 @@ namespace ClientValidationTool
                 // Prefix for each record's key. Example: for SIF_1102219_DOXB_20150114_0848 and
                 // record ID 5 the key is SIF1102219DOXB201501140848-5.
                 string uniqueKeybase = "SIF" + fileNamefileSequenceNumber + fileBankShortName + fileNameFileDate + fileNamefileTime + "-";
-                bool oneRecordOnly = false;
+                bool shortRowFound = false;
                 List<int> recordIDS = new List<int>();
                 decimal totalFromEachRow = 0;
                 // With three rows or fewer there is no record, and the error is reported against
@@ -757,8 +757,8 @@ namespace ClientValidationTool
                     }
                     else
                     {
-                        List<string> lstEmpQID = new List<string>();
-                        List<long> lstAccount = new List<long>();
+                        List<string> lstCardNumber = new List<string>();
+                        List<long> lstEmployeeQID = new List<long>();
                         // rowNumber is one-based, so list index 3 is reported as row 4. It is used
                         // only in the message for an empty record ID, because no unique key can be
                         // built without an ID.
@@ -810,7 +810,7 @@ namespace ClientValidationTool
                             // when present.
                             if (row.Count < 15)
                             {
-                                oneRecordOnly = true;
+                                shortRowFound = true;
                                 result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.RecordMismatch, GetError((int)SIFErrors.RecordMismatch) + ((List<string>)lstRows[i]).Count.ToString()));
                             }
                             #endregion
@@ -846,16 +846,16 @@ namespace ClientValidationTool
                                             long.Parse(row[1].Trim());
 
                                             long employeeQID = long.Parse(row[1].Trim());
-                                            // lstAccount holds the employee QIDs seen so far, so
+                                            // lstEmployeeQID holds the employee QIDs seen so far, so
                                             // the second occurrence of a QID is the one reported
                                             // as a duplicate.
-                                            if (lstAccount.Exists(q => q == employeeQID))
+                                            if (lstEmployeeQID.Exists(q => q == employeeQID))
                                             {
                                                 result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeQIDDuplecate, GetError((int)SIFErrors.EmployeeQIDDuplecate)));
                                             }
                                             else
                                             {
-                                                lstAccount.Add(employeeQID);
+                                                lstEmployeeQID.Add(employeeQID);
                                             }
 
                                         }
@@ -879,15 +879,15 @@ namespace ClientValidationTool
                                     {
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeCardNumberContent, GetError((int)SIFErrors.EmployeeCardNumberContent) + row[2]));
                                     }
-                                    // lstEmpQID holds the trimmed card numbers seen so far, so a
+                                    // lstCardNumber holds the trimmed card numbers seen so far, so a
                                     // repeat is caught even when its spacing differs.
-                                    if (lstEmpQID.Exists(q => q == row[2].Trim()))
+                                    if (lstCardNumber.Exists(q => q == row[2].Trim()))
                                     {
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeCardNumberDuplecate, GetError((int)SIFErrors.EmployeeCardNumberDuplecate)));
                                     }
                                     else
                                     {
-                                        lstEmpQID.Add(row[2].Trim());
+                                        lstCardNumber.Add(row[2].Trim());
                                     }
                                 }
                                 #endregion
@@ -896,7 +896,7 @@ namespace ClientValidationTool
 
                                 #region Employee Name Validation
 
-                                Agent agentError = null;
+                                Agent employeeAgent = null;
 
                                 if (String.IsNullOrWhiteSpace(row[3]))
                                 {
@@ -929,14 +929,14 @@ namespace ClientValidationTool
                                 else
                                 {
                                     if (employeeBankName.Length == 4) employeeBankName = employeeBankName.Trim();
-                                    agentError = LookupsList.AgentList.Find(a => a.Name.ToUpper() == employeeBankName.ToUpper());
-                                    if (agentError == null)
+                                    employeeAgent = LookupsList.AgentList.Find(a => a.Name.ToUpper() == employeeBankName.ToUpper());
+                                    if (employeeAgent == null)
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeBankName, GetError((int)SIFErrors.EmployeeBankName) + row[4]));
 
-                                    else if (agentError.BIC ==null)
+                                    else if (employeeAgent.BIC ==null)
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.HeaderPayerBankName, GetError((int)SIFErrors.HeaderPayerBankName) + row[4]));
 
-                                    else if (!employeeBankName.ToUpper().Equals(strPayerBankName.ToUpper()) && row[5] != null && !row[5].Trim().Contains(agentError.BIC.Substring(0, 4)) )
+                                    else if (!employeeBankName.ToUpper().Equals(strPayerBankName.ToUpper()) && row[5] != null && !row[5].Trim().Contains(employeeAgent.BIC.Substring(0, 4)) )
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeBankNameDefferent, GetError((int)SIFErrors.EmployeeBankNameDefferent) + row[4]));
                                         
                                 }
@@ -959,7 +959,7 @@ namespace ClientValidationTool
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeIBANLength, GetError((int)SIFErrors.EmployeeIBANLength) + row[5]));
                                     else if (!row[5].Trim().StartsWith("QA"))
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeIBANPrefix, GetError((int)SIFErrors.EmployeeIBANPrefix) + row[5]));
-                                    else if (agentError != null && !IBANValidator.Validate(row[5].Trim(), agentError.BIC, IBANRegularExpress, "QA", 29, out ibanErrorCode, out ibanError))
+                                    else if (employeeAgent != null && !IBANValidator.Validate(row[5].Trim(), employeeAgent.BIC, IBANRegularExpress, "QA", 29, out ibanErrorCode, out ibanError))
                                         result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeIBANPrefix, GetError((int)SIFErrors.EmployeeIBANPrefix) + row[5]));
 
                                     else
@@ -1246,9 +1246,9 @@ namespace ClientValidationTool
                 #region Total From Header Row not equal To total from each Row
 
                 // A row with fewer than 15 fields never adds its fixed salary to totalFromEachRow.
-                // oneRecordOnly therefore turns the sum check off whenever any row was short, so a
+                // shortRowFound therefore turns the sum check off whenever any row was short, so a
                 // short row is not reported a second time as a total mismatch.
-                if (totalFromEachRow.CompareTo(totalAmount) != 0 && !oneRecordOnly)
+                if (totalFromEachRow.CompareTo(totalAmount) != 0 && !shortRowFound)
                 {
                     result.Add(new ErrorResult(ErrorSource.Header, "", (int)SIFErrors.HeaderSumOfRows, GetError((int)SIFErrors.HeaderSumOfRows)));
                 }
@@ -1428,19 +1428,19 @@ namespace ClientValidationTool
                 {
                     // Cell 2 is the ErrorCode column and cell 4 is the hidden SourceId column,
                     // following the column order set in the designer.
-                    string sourceIdValue = gdvErrors.Rows[i].Cells[2].FormattedValue.ToString();
-                    string errorMsg = GetError(Int32.Parse(sourceIdValue));
-                    if (sourceIdValue == ((int)SIFErrors.InvalidDelimiter).ToString())
+                    string errorCodeValue = gdvErrors.Rows[i].Cells[2].FormattedValue.ToString();
+                    string errorMsg = GetError(Int32.Parse(errorCodeValue));
+                    if (errorCodeValue == ((int)SIFErrors.InvalidDelimiter).ToString())
                         errorMsg = string.Format(errorMsg, invalidDelimiter, ",");
 
-                    string erroCode = gdvErrors.Rows[i].Cells[3].Value.ToString();
+                    string errorDescription = gdvErrors.Rows[i].Cells[3].Value.ToString();
                     // The detail appended after the previous description and GetError's trailing
                     // space is kept unchanged. Only the description in front of it is replaced
                     // with the new language. A formatted InvalidDelimiter text, shorter than its
                     // description, has no detail.
-                    int detailStart = previousErrors.Find(err => err[0].Equals(sourceIdValue))[1].Length + 1;
-                    string indexNmber = erroCode.Length > detailStart ? erroCode.Substring(detailStart) : "";
-                    gdvErrors.Rows[i].Cells[3].Value = errorMsg + indexNmber;
+                    int detailStart = previousErrors.Find(err => err[0].Equals(errorCodeValue))[1].Length + 1;
+                    string errorDetail = errorDescription.Length > detailStart ? errorDescription.Substring(detailStart) : "";
+                    gdvErrors.Rows[i].Cells[3].Value = errorMsg + errorDetail;
 
                     string sourceId = gdvErrors.Rows[i].Cells[4].Value.ToString();
                     gdvErrors.Rows[i].Cells[0].Value = GetErrorSource(int.Parse(sourceId));

@@ -395,7 +395,7 @@ namespace ClientValidationTool
                 #region check SIF number has byte order
                 if (headerFileSequenceNumber.Length > 0)
                 {
-                    int firstCharacter = (int)headerFileSequenceNumber[0];
+                    int firstCharacter = headerFileSequenceNumber[0];
                     // 65279 is U+FEFF, the byte order mark some editors write at the start of a
                     // file. It lands in the first header cell and would break the length and digit
                     // checks.
@@ -811,7 +811,7 @@ namespace ClientValidationTool
                             if (row.Count < 15)
                             {
                                 shortRowFound = true;
-                                result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.RecordMismatch, GetError((int)SIFErrors.RecordMismatch) + ((List<string>)lstRows[i]).Count.ToString()));
+                                result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.RecordMismatch, GetError((int)SIFErrors.RecordMismatch) + row.Count.ToString()));
                             }
                             #endregion
                            else
@@ -843,8 +843,6 @@ namespace ClientValidationTool
                                     {
                                         try
                                         {
-                                            long.Parse(row[1].Trim());
-
                                             long employeeQID = long.Parse(row[1].Trim());
                                             // lstEmployeeQID holds the employee QIDs seen so far, so
                                             // the second occurrence of a QID is the one reported
@@ -1144,8 +1142,7 @@ namespace ClientValidationTool
                                         {
                                             result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeRegularOTHoursValue, GetError((int)SIFErrors.EmployeeRegularOTHoursValue) + row[11].Trim()));
                                         }
-                                        decimal regularOTHoursChange = decimal.Parse(row[11].Trim());
-                                        System.Data.SqlTypes.SqlDecimal dec = new System.Data.SqlTypes.SqlDecimal(regularOTHoursChange);
+                                        System.Data.SqlTypes.SqlDecimal dec = new System.Data.SqlTypes.SqlDecimal(regularOTHours);
                                         if (dec.Scale > 2)
                                         {
                                             result.Add(new ErrorResult(ErrorSource.Record, uniqueKey, (int)SIFErrors.EmployeeRegularOTHoursDecimal, GetError((int)SIFErrors.EmployeeRegularOTHoursDecimal) + row[11].Trim()));
@@ -1290,11 +1287,11 @@ namespace ClientValidationTool
             // no row matches the code, the description is empty.
             foreach (var err in _errorsCoulmentList)
             {
-                if (err[0].ToString().Equals(code.ToString()))
+                if (err[0].Equals(code.ToString()))
                 {
                     // The trailing space separates the description from the detail that callers
                     // append. The language switch relies on it to split that detail off again.
-                    errorDes = err[1].ToString() + " ";
+                    errorDes = err[1] + " ";
                     break;
                 }
             }

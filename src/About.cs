@@ -7,13 +7,12 @@ namespace ClientValidationTool
     {
         #region CTR
         /// <summary>
-        /// language = 1 (arabic) , 2 (english), as ValidationForm.CurrentLanguage. The designer
-        /// holds the English texts.
+        /// language is ValidationForm.CurrentLanguage. The designer holds the English texts.
         /// </summary>
         public About(int language)
         {
             InitializeComponent();
-            if (language == 1)
+            if (language == ValidationForm.arabicLanguage)
             {
                 Text = "عن البرنامج";
                 lblTitle.Text = "::: نظام ضمان رواتب وأجورالعاملين - نموذج تدقيق ملف الرواتب والأجورالخاصة بالعاملين :::";

@@ -27,7 +27,7 @@ namespace ClientValidationTool
         #endregion
 
         string fileName = "";
-        const int arabicLanguage = 1;
+        internal const int arabicLanguage = 1;
         const int englishLanguage = 2;
         List<ErrorResult> result = new List<ErrorResult>();
         string invalidDelimiter = "";
